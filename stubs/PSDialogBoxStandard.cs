@@ -90,7 +90,6 @@ namespace GUILibraryInterfaces.DialogBox
 				{
 					this.CancelOrCloseDialog();
 				}
-				window.Controls.Remove(this);
 			}
 			return this.Result;
 		}
