@@ -94,9 +94,9 @@ namespace ATV212Protection
 				if (userData[0] is string)
 				{
 					this.lblMessage.Text = userData[0] as string;
-					// The `as` cast means a non-Image second item clears the status image rather
-					// than throwing.
-					this.pbStatusImage.Image = userData[1] as Image;
+					// A missing or non-Image second item clears the status image rather than
+					// throwing.
+					this.pbStatusImage.Image = userData.Length > 1 ? userData[1] as Image : null;
 				}
 			}
 		}

@@ -69,9 +69,10 @@ namespace Tests
 		}
 
 		[Theory]
-		[InlineData(true)]
-		[InlineData(false)]
-		public void ResultDialogGivesOkWhenPressedOrClosed(bool pressOk)
+		[InlineData(true, true)]
+		[InlineData(false, true)]
+		[InlineData(true, false)]
+		public void ResultDialogGivesOkWhenPressedOrClosed(bool pressOk, bool withImage)
 		{
 			FunctionsManagerBrick functionsManager = new FunctionsManagerBrick();
 			functionsManager.AddComplexDialogBox("LockResultId", typeof(ATV212ProtectionResult));
@@ -99,7 +100,7 @@ namespace Tests
 			};
 			timer.Start();
 
-			ATV212ProtectionResult.ModalResult result = ATV212ProtectionResult.ShowModal(this.kernel, new object[] { "Done", ATV212Protection.Properties.Resources.info });
+			ATV212ProtectionResult.ModalResult result = ATV212ProtectionResult.ShowModal(this.kernel, withImage ? new object[] { "Done", ATV212Protection.Properties.Resources.info } : new object[] { "Done" });
 
 			Assert.Equal(ATV212ProtectionResult.ModalResult.Ok, result);
 			Assert.Equal(ATV212Protection.Properties.Resources.TITLE_PROTECTION, title);
