@@ -2,7 +2,7 @@ using GUILibraryInterfaces.DialogBox;
 using System.Drawing;
 using System;
 
-using IArchitectureElementsProvider = ArchitectureLayer.Architecture.IKernel;
+using ArchitectureLayer.Architecture;
 using OperationValue = GUILibraryInterfaces.Common.PropertyModel.OperationValue;
 using DD.FM.Architecture;
 
@@ -65,7 +65,7 @@ namespace ATV212Protection
 		/// element of its result array. Returns None when the brick is not found or the result is
 		/// null or empty.
 		/// </summary>
-		public static ModalResult ShowModal(IArchitectureElementsProvider kernel, Object[] userData)
+		public static ModalResult ShowModal(IKernel kernel, Object[] userData)
 		{
 			ModalResult modalResult = ModalResult.None;
 
