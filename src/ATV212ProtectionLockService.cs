@@ -61,8 +61,7 @@ namespace ATV212Protection
                 this.protectionManager = new ProtectionManager(this.deviceBrick);
             }
             // Passing true requests the lock. The service reports the manager's result unchanged.
-            bool commandResult = this.protectionManager.ExecuteLockUnlockFunction(true);
-            return commandResult;
+            return this.protectionManager.ExecuteLockUnlockFunction(true);
         }
         #endregion
     }

@@ -57,8 +57,7 @@ namespace ATV212Protection
             }
             // Passing false requests the unlock. The boolean result goes straight back to the
             // caller.
-            bool commandResult = this.protectionManager.ExecuteLockUnlockFunction(false);
-            return commandResult;
+            return this.protectionManager.ExecuteLockUnlockFunction(false);
         }
 
 
